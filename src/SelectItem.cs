@@ -91,21 +91,21 @@ public class SelectItem : MonoBehaviour {
     int PriceCheck(int Sn,int Type) {
         if (Type == 0) {
             switch ((ItemManager.BodySN)Sn) {
-                case ItemManager.BodySN.Armor:
+                case ItemManager.BodySN.Skull:
                     return 300;
-                case ItemManager.BodySN.Gauntlet:
+                case ItemManager.BodySN.Turtle:
                     return 300;
-                case ItemManager.BodySN.Helmet:
+                case ItemManager.BodySN.Swindler:
                     return 300;
-                case ItemManager.BodySN.Robe:
+                case ItemManager.BodySN.Penguin:
                     return 450;
             }
         }
         else {
             switch ((ItemManager.WeaponSN)Sn) {
-                case ItemManager.WeaponSN.BattleAxe:
+                case ItemManager.WeaponSN.WoodStaff:
                     return 500;
-                case ItemManager.WeaponSN.Sword:
+                case ItemManager.WeaponSN.ShortSword:
                     return 600;
             }
         }
@@ -119,17 +119,17 @@ public class SelectItem : MonoBehaviour {
         ItemStateInfo ItInfo = new ItemStateInfo();
         if (Type == 0) {
             switch ((ItemManager.BodySN)Sn) {
-                case ItemManager.BodySN.Armor:
+                case ItemManager.BodySN.Skull:
                     ItInfo.EQATK = 10;
                     ItInfo.EQSPD = 10;
                     break;
-                case ItemManager.BodySN.Gauntlet:
+                case ItemManager.BodySN.Turtle:
                     ItInfo.EQHP = 20;
                     break;
-                case ItemManager.BodySN.Helmet:
+                case ItemManager.BodySN.Swindler:
                     ItInfo.EQDP = 20;
                     break;
-                case ItemManager.BodySN.Robe:
+                case ItemManager.BodySN.Penguin:
                     ItInfo.EQHP = 15;
                     ItInfo.EQDP = 15;
                     break;
@@ -137,9 +137,9 @@ public class SelectItem : MonoBehaviour {
         }
         else {
             switch ((ItemManager.WeaponSN)Sn) {
-                case ItemManager.WeaponSN.BattleAxe:
+                case ItemManager.WeaponSN.WoodStaff:
                     break;
-                case ItemManager.WeaponSN.Sword:
+                case ItemManager.WeaponSN.ShortSword:
                     break;
             }
         }

@@ -23,7 +23,7 @@ public class ShareButton : MonoBehaviour {
     public static void ShareToTwitter (string textToDisplay, string language) {
 		Application.OpenURL(TWITTER_ADDRESS +
         		            "?text=" + WWW.EscapeURL(textToDisplay) +
-        		            "&amp;lang=" + WWW.EscapeURL(language));
+        		            "&lang=" + WWW.EscapeURL(language));
 	}
 
     public void OnBtnFaceBook()

@@ -1,0 +1,71 @@
+// The scenes as Unity's inspector would wire them: objects, scripts and public fields, with
+// blank placeholders for art.
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Scenes
+{
+    public static void Register()
+    {
+        Engine.AddLayer("Player", 8);
+        Engine.AddScene(0, "Lobby", Lobby);
+    }
+
+    static GameObject Obj(string name, GameObject parent = null)
+    {
+        GameObject go = new GameObject(name);
+        if (parent != null) go.transform.SetParent(parent.transform, false);
+        return go;
+    }
+
+    static Text Label(GameObject parent, string name)
+    {
+        return Obj(name, parent).AddComponent<Text>();
+    }
+
+    static GameObject Button(GameObject parent, string name, Action onClick)
+    {
+        GameObject go = Obj(name, parent);
+        go.AddComponent<Button>().onClick = onClick;
+        return go;
+    }
+
+    static void Lobby()
+    {
+        GameObject canvas = Obj("Canvas");
+        LoadMgr mgr = Obj("LoadMgr").AddComponent<LoadMgr>();
+        mgr.LevelText = Label(canvas, "LevelText");
+        mgr.PointText = Label(canvas, "PointText");
+        mgr.GoldText = Label(canvas, "GoldText");
+        mgr.ExpText = Label(canvas, "ExpText");
+        mgr.ExpSlider = Obj("ExpSlider", canvas).AddComponent<Slider>();
+        mgr.HpText = Label(canvas, "HpText");
+        mgr.DpText = Label(canvas, "DpText");
+        mgr.AtkText = Label(canvas, "AtkText");
+        mgr.SpdText = Label(canvas, "SpdText");
+        mgr.UpButton = Obj("UpButton", canvas);
+        Button(mgr.UpButton, "HpUp", mgr.OnHpUp);
+        Button(mgr.UpButton, "SpdUp", mgr.OnSpdUp);
+        Button(mgr.UpButton, "DpUp", mgr.OnDpUp);
+        Button(mgr.UpButton, "AtkUp", mgr.OnAtkUp);
+        Button(canvas, "Reset", mgr.OnReset);
+
+        AdmobLobbyScript ads = Obj("AdmobLobby").AddComponent<AdmobLobbyScript>();
+        ads.CreditText = Label(canvas, "CreditText");
+        ads.StartButton = Button(canvas, "Start", ads.OnStage);
+        ads._BtnUnityAds = Button(canvas, "UnityAds", ads.OnBtnUnityAds);
+        ads._BtnUnityAdmob = Button(canvas, "AdMob", ads.OnBtnUnityAdMob);
+        Button(canvas, "BodyShop", ads.OnArmorStage);
+        Button(canvas, "WeaponShop", ads.OnWeaponStage);
+
+        ShareButton share = Obj("Share").AddComponent<ShareButton>();
+        Button(canvas, "Facebook", share.OnBtnFaceBook);
+        Button(canvas, "Twitter", share.OnBtnTwitter);
+        Button(canvas, "FacebookPost", share.OnFacefook);
+        Button(canvas, "TwitterPost", share.OnTwitter);
+
+        ExitMenu exit = Obj("ExitMenu").AddComponent<ExitMenu>();
+        Button(canvas, "Quit", exit.Quit);
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Starts the host on a save folder, as `dotnet run --project host -- SAVEDIR` would, and feeds it
+// typed lines.
+static class Play
+{
+    public static string NewSave()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        return dir;
+    }
+
+    // A save holding the starter character, changed by edit.
+    public static string Save(Action<CharacterInfo> edit)
+    {
+        string dir = NewSave();
+        Application.persistentDataPath = dir;
+        XmlTest.current = null;
+        CharacterInfo c = new CharacterInfo { HP = 5, DP = 3, ATK = 4, SPD = 8, level = 1, GOLD = 200, POINT = 5 };
+        c.Item.Add(new ITEMINFO { SN = 0, Type = 0 });
+        c.Item.Add(new ITEMINFO { SN = 0, Type = 1 });
+        edit(c);
+        XmlTest.inst().characters.Add(c);
+        XmlTest.inst().SetSaveData();
+        return dir;
+    }
+
+    // A new process: the scripts' statics start empty.
+    public static void Start(string dir = null)
+    {
+        XmlTest.current = null;
+        XmlCoin.current = null;
+        Advertisement.result = ShowResult.Finished;
+        Host.Start(dir ?? NewSave());
+    }
+
+    public static void Do(params string[] lines)
+    {
+        foreach (string line in lines) Host.Command(line);
+    }
+
+    public static GameObject Find(string name) { return GameObject.Find(name); }
+
+    public static string Text(string name) { return Find(name).GetComponent<Text>().text; }
+
+    // What the save folder holds now.
+    public static CharacterInfo Saved()
+    {
+        XmlTest.current = null;
+        XmlTest.inst().GetLoadData();
+        return XmlTest.inst().characters[0];
+    }
+}
