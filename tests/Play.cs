@@ -33,6 +33,21 @@ static class Play
         return dir;
     }
 
+    public static void SaveCredits(string dir, int credit)
+    {
+        Application.persistentDataPath = dir;
+        XmlCoin.current = null;
+        XmlCoin.inst().m_Data.Add(new CharacterCoin { CREDIT = credit });
+        XmlCoin.inst().SetSaveData();
+    }
+
+    public static int SavedCredits()
+    {
+        XmlCoin.current = null;
+        XmlCoin.inst().GetLoadData();
+        return XmlCoin.inst().m_Data[0].CREDIT;
+    }
+
     // A new process: the scripts' statics start empty.
     public static void Start(string dir = null)
     {
