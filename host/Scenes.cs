@@ -10,6 +10,8 @@ public static class Scenes
     {
         Engine.AddLayer("Player", 8);
         Engine.AddScene(0, "Lobby", Lobby);
+        Engine.AddScene(2, "BodyShop", () => Shop(true));
+        Engine.AddScene(3, "WeaponShop", () => Shop(false));
     }
 
     static GameObject Obj(string name, GameObject parent = null)
@@ -67,5 +69,22 @@ public static class Scenes
 
         ExitMenu exit = Obj("ExitMenu").AddComponent<ExitMenu>();
         Button(canvas, "Quit", exit.Quit);
+    }
+
+    // The carousel of a shop; the item models are art and left out.
+    static void Shop(bool body)
+    {
+        GameObject canvas = Obj("Canvas");
+        SelectItem items = Obj("Items").AddComponent<SelectItem>();
+        items.SelectButton = Button(canvas, "SelectButton", body ? (Action)items.ItemBodyCheck : items.ItemWeaponCheck);
+        items.ButtonText = Label(items.SelectButton, "ButtonText");
+        items.NameText = Label(canvas, "NameText");
+        items.GoldText = Label(canvas, "GoldText");
+        items.HPText = Label(canvas, "HPText");
+        items.WPText = Label(canvas, "WPText");
+        items.ATKText = Label(canvas, "ATKText");
+        items.MPText = Label(canvas, "MPText");
+        ExitMenu exit = Obj("ExitMenu").AddComponent<ExitMenu>();
+        Button(canvas, "Back", exit.BACK);
     }
 }
