@@ -4,7 +4,7 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 
-public static class Scenes
+public static partial class Scenes
 {
     public static void Register()
     {
@@ -12,12 +12,19 @@ public static class Scenes
         Engine.AddScene(0, "Lobby", Lobby);
         Engine.AddScene(2, "BodyShop", () => Shop(true));
         Engine.AddScene(3, "WeaponShop", () => Shop(false));
+        Engine.Build(Assets);
+        Engine.AddScene(1, "NoobStage", () => Stage<NoobStage>("NoobTable", "NoobRebitStage", s => s.enemy = new[] { m_Chick, m_Chicken }));
+        Engine.AddScene(4, "NoobRebitStage", () => Stage<NoobRebitStage>("NoobRebitTable", "ChickStage", s => s.enemy = new[] { m_Rabi }));
+        Engine.AddScene(5, "ChickStage", () => Stage<ChickStage>("ChickTable", "RebitStage", s => s.enemy = new[] { m_Chick, m_Chicken, m_Rabi }));
+        Engine.AddScene(6, "RebitStage", () => Stage<RebitStage>("RebitTable", "HeadManStage", s => s.enemy = new[] { m_Chick, m_Chicken, m_Rabi }));
+        Engine.AddScene(7, "HeadManStage", () => Stage<HeadManStage>("BigHeadTable", "Lobby", s => s.enemy = new[] { m_BigHead[0], m_BigHead[1], m_BigHead[2] }));
     }
 
-    static GameObject Obj(string name, GameObject parent = null)
+    static GameObject Obj(string name, GameObject parent = null, float x = 0, float y = 0, float z = 0)
     {
         GameObject go = new GameObject(name);
         if (parent != null) go.transform.SetParent(parent.transform, false);
+        go.transform.localPosition = new Vector3(x, y, z);
         return go;
     }
 

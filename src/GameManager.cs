@@ -99,6 +99,6 @@ public class GameManager : MonoBehaviour
     public void Die()
     {
         CancelInvoke(TableName);
-        Invoke("GotoLobby", 1f);
+        Invoke("GotoLobby", 2f);
     }
 }

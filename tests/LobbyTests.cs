@@ -100,7 +100,7 @@ public class LobbyTests
         Play.Do("click Start");
 
         Assert.Equal(1, Play.SavedCredits());
-        Assert.Equal("Lobby", Application.loadedLevelName);
+        Assert.Equal("NoobStage", Application.loadedLevelName);
     }
 
     [Fact]

@@ -53,6 +53,8 @@ static class Play
     {
         XmlTest.current = null;
         XmlCoin.current = null;
+        Chick.MyCnt = Chicken.MyCnt = Rabi.MyCnt = HeadDragon.MyCnt = 0;
+        BigHead1.MyCnt = BigHead2.MyCnt = BigHead3.MyCnt = 0;
         Advertisement.result = ShowResult.Finished;
         Host.Start(dir ?? NewSave());
     }
@@ -62,7 +64,18 @@ static class Play
         foreach (string line in lines) Host.Command(line);
     }
 
+    // The lobby's Start, or a scene loaded by name as Quest does, and its first table tick.
+    public static void Stage(string dir, string name = "NoobStage")
+    {
+        Start(dir);
+        if (name == "NoobStage") Do("click Start");
+        else { Application.LoadLevel(name); Engine.Frame(); }
+        Engine.Frame();
+    }
+
     public static GameObject Find(string name) { return GameObject.Find(name); }
+
+    public static State StateOf(string name) { return Find(name).GetComponent<State>(); }
 
     public static string Text(string name) { return Find(name).GetComponent<Text>().text; }
 
