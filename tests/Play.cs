@@ -48,15 +48,40 @@ static class Play
         return XmlCoin.inst().m_Data[0].CREDIT;
     }
 
-    // A new process: the scripts' statics start empty.
-    public static void Start(string dir = null)
+    // A new process with no scene: the engine and the scripts' statics start empty.
+    public static void Empty()
     {
+        Engine.Reset();
         XmlTest.current = null;
         XmlCoin.current = null;
         Chick.MyCnt = Chicken.MyCnt = Rabi.MyCnt = HeadDragon.MyCnt = 0;
         BigHead1.MyCnt = BigHead2.MyCnt = BigHead3.MyCnt = 0;
         Advertisement.result = ShowResult.Finished;
+    }
+
+    public static void Start(string dir = null)
+    {
+        Empty();
         Host.Start(dir ?? NewSave());
+    }
+
+    // An object of its own, made and wired before it wakes.
+    public static GameObject Make(string name, Vector3 pos, Action<GameObject> wire)
+    {
+        GameObject go = null;
+        Engine.Build(() =>
+        {
+            go = new GameObject(name);
+            go.transform.position = pos;
+            wire(go);
+        });
+        return go;
+    }
+
+    public static void Touch(GameObject a, GameObject b)
+    {
+        Engine.Contact(a, b, true);
+        Engine.Frame();
     }
 
     public static void Do(params string[] lines)
