@@ -79,6 +79,5 @@ namespace UnityEngine
     {
         public readonly Collider collider;
         public Collision(Collider c) { collider = c; }
-        public GameObject gameObject { get { return collider.gameObject; } }
     }
 }

@@ -145,18 +145,7 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        bool m_Enabled = true;
-
-        public bool enabled
-        {
-            get { return m_Enabled; }
-            set
-            {
-                m_Enabled = value;
-                if (gameObject.activeInHierarchy) Engine.Wake(gameObject);
-                if (!value && this is MonoBehaviour mb) Engine.Disable(mb);
-            }
-        }
+        public bool enabled = true;
     }
 
     public sealed class Coroutine

@@ -12,9 +12,9 @@ namespace UnityEngine
         public static float deltaTime { get { return 0.02f * timeScale; } }
     }
 
-    public enum KeyCode { None, A, D, Space }
+    public enum KeyCode { A, D, Space }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved }
 
     public struct Touch
     {
