@@ -100,7 +100,7 @@ namespace UnityEngine
         public static GameObject Find(string name)
         {
             string[] path = name.Split('/');
-            foreach (GameObject go in Engine.SceneObjects())
+            foreach (GameObject go in Engine.Objects())
             {
                 if (go.name != path[0] || !go.activeInHierarchy) continue;
                 Transform t = go.transform;
