@@ -25,30 +25,21 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        static readonly List<KeyValuePair<Animator, string>> m_Triggers = new List<KeyValuePair<Animator, string>>();
         readonly Dictionary<string, bool> m_Params = new Dictionary<string, bool>();
         readonly Dictionary<string, int> m_TriggerFrame = new Dictionary<string, int>();
 
         public void SetBool(string name, bool value) { m_Params[name] = value; }
-        public bool GetBool(string name) { bool v; return m_Params.TryGetValue(name, out v) && v; }
 
         // A trigger reads true until the frame after the one it was set in.
-        public void SetTrigger(string name)
+        public bool GetBool(string name)
         {
-            m_Params[name] = true;
-            m_TriggerFrame[name] = Engine.frameCount;
-            m_Triggers.Add(new KeyValuePair<Animator, string>(this, name));
+            bool v;
+            int frame;
+            if (m_TriggerFrame.TryGetValue(name, out frame) && Engine.frameCount <= frame + 1) return true;
+            return m_Params.TryGetValue(name, out v) && v;
         }
 
-        internal static void EndFrame()
-        {
-            m_Triggers.RemoveAll(t =>
-            {
-                if (t.Key.m_TriggerFrame[t.Value] >= Engine.frameCount) return false;
-                t.Key.m_Params[t.Value] = false;
-                return true;
-            });
-        }
+        public void SetTrigger(string name) { m_TriggerFrame[name] = Engine.frameCount; }
     }
 
     public class AudioSource : Behaviour

@@ -152,7 +152,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour m_Owner;
         internal IEnumerator m_Routine;
-        internal string m_Name;
         internal double m_Due;
     }
 
@@ -175,11 +174,8 @@ namespace UnityEngine
             return c;
         }
 
-        // Stops only coroutines that were started by that name.
-        public void StopCoroutine(string methodName)
-        {
-            Engine.m_Routines.RemoveAll(c => c.m_Owner == this && c.m_Name == methodName);
-        }
+        // Stops only coroutines started by that name; none is started by name here, so none stops.
+        public void StopCoroutine(string methodName) { }
 
         public void StopCoroutine(IEnumerator routine)
         {
