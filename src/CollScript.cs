@@ -38,8 +38,8 @@ public class CollScript : MonoBehaviour {
 				{
                    
                     
-                    // Player hits deal damage equal to the target's current HP, less whatever
-                    // stamina the player has, and stamina is spent by that amount.
+                    // Player hits deal the target's current HP as far as the player's stamina
+                    // covers it, and spend that stamina.
                     float fDamage=m_State.OnAttack(m_tColl.m_State.m_iHp);                 
                     m_tColl.m_State.OnDamage((int)fDamage,HitEffect);                    
 				}

@@ -184,8 +184,8 @@ public class State : MonoBehaviour {
     }
 
     /// <summary>
-    /// Spends stamina against the given amount and returns what stamina can't cover. Example:
-    /// stamina 30, amount 100 → returns 70, stamina 0; stamina 150, amount 100 → returns 100,
+    /// Spends stamina against the given amount and returns what stamina covers. Example:
+    /// stamina 30, amount 100 → returns 30, stamina 0; stamina 150, amount 100 → returns 100,
     /// stamina 50.
     /// </summary>
     public float OnAttack(float Damage)
@@ -199,7 +199,7 @@ public class State : MonoBehaviour {
         }
         else
         {
-            Damage-=m_fSp;
+            Damage=m_fSp;
             m_fSp=0;
             return Damage;
         }

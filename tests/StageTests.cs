@@ -117,20 +117,23 @@ public class StageTests
         State player = Play.StateOf("Player");
         Assert.Equal((5, 10), (monster.m_iDamage, monster.m_iHp));
 
-        // Stamina 3 against HP 10: the attack deals 7 and spends all stamina.
-        Play.Do("touch PlayerAttack BigHead1Hit");
-        Assert.Equal(3, monster.m_iHp);
+        // Stamina 3 against HP 10: the attack deals 3 and spends all stamina; with none left a
+        // second attack deals nothing.
+        Play.Do("touch PlayerAttack BigHead1Hit", "touch PlayerAttack BigHead1Hit");
+        Assert.Equal(7, monster.m_iHp);
         Assert.Equal(0f, player.m_fSp, 1);
-        Assert.Equal(3f, Play.Find("BigHead1HpBar").GetComponent<UnityEngine.UI.Slider>().value);
+        Assert.Equal(7f, Play.Find("BigHead1HpBar").GetComponent<UnityEngine.UI.Slider>().value);
         Play.Do("click Skill", "touch SkillCollBox BigHead1Hit");
-        Assert.Equal(1, monster.m_iHp);
+        Assert.Equal(5, monster.m_iHp);
 
         Play.Do("touch BigHead1Attack Player");
         Assert.Equal(15, player.m_iHp);
         Assert.Equal("Red", Play.Find("Player/Head").transform.GetChild(0).GetComponent<MeshRenderer>().material.name);
         Assert.Null(Play.Find("PlayerAttack"));
 
-        Play.Do("wait 1", "click Skill", "touch SkillCollBox BigHead1Hit");
+        Play.Do("wait 1");
+        player.m_fSp = 5;
+        Play.Do("touch PlayerAttack BigHead1Hit");
         Assert.False(monster.gameObject.activeSelf);
         Assert.Equal((1, 0), (GameManager.current.KillCnt, GameManager.current.MonsterCnt));
     }
@@ -148,12 +151,12 @@ public class StageTests
     }
 
     [Fact]
-    public void StaminaCoversTheAttackOrWhatItLacksIsDealt()
+    public void AnAttackDealsWhatStaminaCovers()
     {
         Play.Stage(Play.NewSave());
         State player = Play.StateOf("Player");
         player.m_fSp = 30;
-        Assert.Equal(70f, player.OnAttack(100));
+        Assert.Equal(30f, player.OnAttack(100));
         Assert.Equal(0f, player.m_fSp);
         player.m_fSp = 150;
         Assert.Equal(100f, player.OnAttack(100));
@@ -257,6 +260,13 @@ public class StageTests
         Assert.Equal(0.5f, Play.Find("BannerImage").GetComponent<UnityEngine.UI.Image>().color.a, 1);
         Play.Do("wait 1.1");
         Assert.Null(Play.Find("Banner"));
-        Assert.False(Play.Find("Canvas").transform.Find("Banner").Find("BannerText").gameObject.activeSelf);
+        Transform banner = Play.Find("Canvas").transform.Find("Banner");
+        Assert.Equal(1f, banner.Find("BannerImage").GetComponent<UnityEngine.UI.Image>().color.a);
+
+        // Enabled again, the banner shows and fades once more.
+        banner.gameObject.SetActive(true);
+        Play.Do("wait 1");
+        Assert.True(Play.Find("Banner/BannerText").activeSelf);
+        Assert.Equal(0.5f, Play.Find("BannerImage").GetComponent<UnityEngine.UI.Image>().color.a, 1);
     }
 }
