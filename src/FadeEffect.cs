@@ -70,8 +70,11 @@ public class FadeEffect : MonoBehaviour {
 			{
 				Image.color=StartColor;
 				MyText.color=TexStartColor;
+				// Reset so that enabling the banner again fades it once more.
+				ITime=TTime=0;
+				Image.gameObject.SetActive(true);
+				MyText.gameObject.SetActive(true);
 
-				// ITime and TTime are not reset, so re-enabling shows the end colour at once.
 				this.gameObject.SetActive(false);
 			}
 		}

@@ -52,6 +52,10 @@ public class RFadeEffect : MonoBehaviour {
 			{
 				Image.color=StartColor;
 				MyText.color=TexStartColor;
+				// Reset so that enabling it again fades it once more.
+				ITime=TTime=0;
+				Image.gameObject.SetActive(true);
+				MyText.gameObject.SetActive(true);
 				
 				this.gameObject.SetActive(false);
 			}

@@ -14,6 +14,8 @@ public class EffectTests
             fade = g.AddComponent<RFadeEffect>();
             fade.Image = new GameObject("Image").AddComponent<Image>();
             fade.MyText = new GameObject("Text").AddComponent<Text>();
+            fade.Image.transform.SetParent(g.transform, false);
+            fade.MyText.transform.SetParent(g.transform, false);
             fade.Image.color = new Color(1, 0, 0, 1);
             fade.fImageTime = 1;
             fade.fTextTime = 2;
@@ -23,9 +25,15 @@ public class EffectTests
         Assert.True(fade.Image.gameObject.activeSelf);
         Assert.Equal(0.4f, fade.Image.color.a, 1);
         Engine.Run(0.5f);
-        Assert.False(fade.Image.gameObject.activeSelf);
+        Assert.False(fade.Image.gameObject.activeInHierarchy);
         Assert.False(go.activeSelf);
         Assert.Equal(new Color(1, 0, 0, 1), fade.Image.color);
+
+        // Enabled again, it shows its parts and fades once more.
+        go.SetActive(true);
+        Engine.Run(0.2f);
+        Assert.True(go.activeSelf && fade.Image.gameObject.activeSelf && fade.MyText.gameObject.activeSelf);
+        Assert.Equal(0.8f, fade.Image.color.a, 1);
     }
 
     [Fact]
