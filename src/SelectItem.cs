@@ -191,6 +191,10 @@ public class SelectItem : MonoBehaviour {
         // Save before loading scene 0, which reads the new equipment from the file.
         Application.LoadLevel(0);
     }
+    // Touch phases last one frame, so they are read every frame and not per physics step.
+    void Update () {
+        KeyCheck();
+    }
 	private void FixedUpdate () {
         // Lerp only approaches TargetPos and never lands on it exactly, so "arrived" means within
         // 1 unit.
@@ -204,7 +208,7 @@ public class SelectItem : MonoBehaviour {
                 ItemStateInfo ItemInfo = EQSetting(Sn, 0);
                 HPText.text = ItemInfo.EQHP.ToString();
                 WPText.text = ItemInfo.EQDP.ToString();
-                ATKText.text = ItemInfo.EQSPD.ToString();
+                ATKText.text = ItemInfo.EQATK.ToString();
                 MPText.text = ItemInfo.EQSPD.ToString();
             }
             else {
@@ -213,7 +217,7 @@ public class SelectItem : MonoBehaviour {
                 ItemStateInfo ItemInfo = EQSetting(Sn, 1);
                 HPText.text = ItemInfo.EQHP.ToString();
                 WPText.text = ItemInfo.EQDP.ToString();
-                ATKText.text = ItemInfo.EQSPD.ToString();
+                ATKText.text = ItemInfo.EQATK.ToString();
                 MPText.text = ItemInfo.EQSPD.ToString();
             }
             // Owned items show "Play" instead of their price.
@@ -226,7 +230,6 @@ public class SelectItem : MonoBehaviour {
             SelectButton.SetActive(false);
             NameText.gameObject.SetActive(false);
         }
-        KeyCheck();
         // Clamp x to the slot range: 0 to 20 holds five body slots (indices 0 to 4), and 0 to 10
         // holds three weapon slots.
         if (this.transform.position.x < 0) {
