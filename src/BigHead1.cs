@@ -53,6 +53,11 @@ public class BigHead1 : MonsterBase
         }
         else if (other.tag == "Way")
         {
+            // Only the first Way contact after a spawn starts the turn loop.
+            if (m_bSpwan)
+            {
+                StartCoroutine(AIRoop());
+            }
             // Clearing m_bSpwan lets Update move the monster in any heading from now on.
             m_bSpwan = false;
 
@@ -67,7 +72,6 @@ public class BigHead1 : MonsterBase
                     OnRightMove();
                 }
             }
-            StartCoroutine(AIRoop());
 
         }
         else if (other.tag == "Err" && bDir == DirState.FORWORD)

@@ -52,6 +52,11 @@ public class BigHead2 : MonsterBase
         }
         else if (other.tag == "Way")
         {
+            // Only the first Way contact after a spawn starts the turn loop.
+            if (m_bSpwan)
+            {
+                StartCoroutine(AIRoop());
+            }
             // After this, Update moves the monster whatever its heading.
             m_bSpwan = false;
 
@@ -66,7 +71,6 @@ public class BigHead2 : MonsterBase
                     OnRightMove();
                 }
             }
-            StartCoroutine(AIRoop());
 
         }
         else if (other.tag == "Err" && bDir == DirState.FORWORD)

@@ -54,6 +54,11 @@ public class BigHead3 : MonsterBase
         }
         else if (other.tag == "Way")
         {
+            // Only the first Way contact after a spawn starts the turn loop.
+            if (m_bSpwan)
+            {
+                StartCoroutine(AIRoop());
+            }
             // From here Update moves the monster in any heading.
             m_bSpwan = false;
 
@@ -68,7 +73,6 @@ public class BigHead3 : MonsterBase
                     OnRightMove();
                 }
             }
-            StartCoroutine(AIRoop());
 
         }
         else if (other.tag == "Err" && bDir == DirState.FORWORD)

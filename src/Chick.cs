@@ -43,6 +43,11 @@ public class Chick : MonoBehaviour
         }
         else if (other.tag == "Way")
         {
+            // Only the first Way contact after a spawn starts the turn loop.
+            if (m_bSpwan)
+            {
+                StartCoroutine(AIRoop());
+            }
             // Clearing m_bSpwan lets Update move the Chick in any heading.
             m_bSpwan = false;
 
@@ -57,7 +62,6 @@ public class Chick : MonoBehaviour
                     OnRightMove();
                 }
             }
-            StartCoroutine(AIRoop());
         }
         else if (other.tag == "Err" && bDir == DirState.FORWORD)
         {

@@ -31,6 +31,11 @@ public class HeadDragon : MonoBehaviour {
         }
         else if(other.tag=="Way")
         {
+            // Only the first "Way" contact after a spawn starts the turn loop.
+            if(m_bSpwan)
+            {
+                StartCoroutine(AIRoop());
+            }
             m_bSpwan=false;
             if(bDir==DirState.FORWORD)
             {
@@ -43,9 +48,6 @@ public class HeadDragon : MonoBehaviour {
                     OnRightMove();
                 }
             }
-            // Each "Way" contact starts another loop, and the loops keep running while the object
-            // stays enabled.
-            StartCoroutine(AIRoop());
         }
         else if(other.tag=="Err")
         {
