@@ -81,6 +81,6 @@ public class ItemManager : MonoBehaviour
         GameObject Obj = GameObject.Instantiate(m_Equip.transform.FindChild(EquipObj.name).gameObject);
         Obj.transform.parent = EquipObj.transform;
         Obj.transform.localPosition = new Vector3();
-        Obj.transform.rotation = new Quaternion();
+        Obj.transform.rotation = Quaternion.identity;
     }
 }

@@ -19,7 +19,12 @@ public class PlayerHpBar : MonoBehaviour {
     void Init()
     {
         // Needs an object named "Player"; retried each frame until found.
-        m_Player=GameObject.Find("Player").GetComponent<State>();
+        GameObject Player=GameObject.Find("Player");
+        if(Player==null)
+        {
+            return;
+        }
+        m_Player=Player.GetComponent<State>();
         m_HpBar.value = m_Player.m_iHp;
 		m_HpBar.maxValue = m_Player.m_iMaxHp;
 
