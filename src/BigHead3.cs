@@ -12,7 +12,7 @@ public class BigHead3 : MonsterBase
     /// <summary>
     /// This holds the jumps left before the next floor contact.
     /// </summary>
-    private int m_bJump = 0;
+    private int m_iJump = 0;
 
     void OnDisable()
     {
@@ -26,7 +26,7 @@ public class BigHead3 : MonsterBase
         if (other.collider.tag == "Floor")// 宝爹俊辑父 绵 啊瓷窍啊
         {
             // A landing refills two jumps, so the second may fire while still in the air.
-            m_bJump = 2;
+            m_iJump = 2;
         }
     }
 
@@ -125,10 +125,10 @@ public class BigHead3 : MonsterBase
         else if (n == 1)
         {
 
-            if (m_bJump > 0)
+            if (m_iJump > 0)
             {
                 // Each jump spends one of the two charges granted per floor contact.
-                m_bJump--;
+                m_iJump--;
                 m_Anim.SetTrigger("Jump");
                 m_Rigid.AddForce(Vector3.up * 1700f);
             }
