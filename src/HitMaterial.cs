@@ -31,9 +31,9 @@ public class HitMaterial : MonoBehaviour {
 	{
 		// With m_fMaxSp zero the ratio is NaN, which fails the < 0.1 test and falls through to the
 		// yellow tint.
-		float RateHp= m_State.m_fSp/m_State.m_fMaxSp;
+		float RateSp= m_State.m_fSp/m_State.m_fMaxSp;
 
-		if(RateHp<0.1f)
+		if(RateSp<0.1f)
 		{
 			for(int i=0; i<matWeapon.Length;i++)
 			{
@@ -52,7 +52,7 @@ public class HitMaterial : MonoBehaviour {
 				{
 					// The yellow material is recoloured only when it is first assigned, so the
 					// tint does not follow later stamina changes.
-					matYello.color=new Color(1,RateHp,RateHp);
+					matYello.color=new Color(1,RateSp,RateSp);
 					matWeapon[i].material=matYello;
 				}
 			}
