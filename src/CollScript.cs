@@ -23,16 +23,16 @@ public class CollScript : MonoBehaviour {
 		if(other.tag==tag)
 			return;
 
-		CollScript m_tColl=other.GetComponent<CollScript>();
-		if(m_tColl)
+		CollScript OtherColl=other.GetComponent<CollScript>();
+		if(OtherColl)
 		{	
-			if (m_Type == Type.ATTACK && m_tColl.m_Type == Type.HIT) 
+			if (m_Type == Type.ATTACK && OtherColl.m_Type == Type.HIT) 
 			{
 				if(tag=="Monster")
 				{			
 					
                    
-					m_tColl.m_State.OnDamage(m_State.GetDamage(),HitEffect);
+					OtherColl.m_State.OnDamage(m_State.GetDamage(),HitEffect);
 				}
 				else if(tag=="Player")
 				{
@@ -40,24 +40,24 @@ public class CollScript : MonoBehaviour {
                     
                     // Player hits deal the target's current HP as far as the player's stamina
                     // covers it, and spend that stamina.
-                    float fDamage=m_State.OnAttack(m_tColl.m_State.m_iHp);                 
-                    m_tColl.m_State.OnDamage((int)fDamage,HitEffect);                    
+                    float fDamage=m_State.OnAttack(OtherColl.m_State.m_iHp);                 
+                    OtherColl.m_State.OnDamage((int)fDamage,HitEffect);                    
 				}
 			}
-			else if(m_tColl.m_Type == Type.ATTACK && m_Type == Type.HIT)
+			else if(OtherColl.m_Type == Type.ATTACK && m_Type == Type.HIT)
 			{
                 
 				
 			}
-            else if (m_Type == Type.SKILL && m_tColl.m_Type == Type.HIT) 
+            else if (m_Type == Type.SKILL && OtherColl.m_Type == Type.HIT) 
             {
                 
-			    m_tColl.m_State.OnDamage(m_State.GetDamage(),HitEffect);	
+			    OtherColl.m_State.OnDamage(m_State.GetDamage(),HitEffect);	
             }
-			else if (m_Type ==Type.ATTACKFar && m_tColl.m_Type == Type.HIT  && tag=="Player") 
+			else if (m_Type ==Type.ATTACKFar && OtherColl.m_Type == Type.HIT  && tag=="Player") 
 			{
-				float fDamage=m_State.OnAttack(m_tColl.m_State.m_iHp);                 
-				m_tColl.m_State.OnDamage((int)fDamage,HitEffect);  
+				float fDamage=m_State.OnAttack(OtherColl.m_State.m_iHp);                 
+				OtherColl.m_State.OnDamage((int)fDamage,HitEffect);  
 			}
 		}
 	}
