@@ -30,7 +30,7 @@ public class ObjectPool : MonoBehaviour {
                 return Obj;
             }
         }
-        GameObject NewObj = (GameObject)Instantiate(prefab);
+        GameObject NewObj = Instantiate(prefab);
         NewObj.SetActive(false);
         m_Prefab[NewObj] = prefab;
         return NewObj;

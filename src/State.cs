@@ -143,7 +143,7 @@ public class State : MonoBehaviour {
 
         if(HitEffect)
         {
-            GameObject Effect =(GameObject)Instantiate(HitEffect);
+            GameObject Effect =Instantiate(HitEffect);
             Vector3 Pos=transform.position;
             Pos.y+=2;
             Effect.transform.position=Pos;
@@ -152,7 +152,7 @@ public class State : MonoBehaviour {
 
 
 
-        m_iHp-=(int)_Damage;
+        m_iHp-=_Damage;
 
         if(m_iHp<=0)
         {
@@ -168,7 +168,7 @@ public class State : MonoBehaviour {
                 // One in three monster deaths drops a coin worth iDropGold.
                 if(DropItem && Random.Range(0,3)==0)//코인
                 {
-                    GameObject go=(GameObject)Instantiate(DropItem);
+                    GameObject go=Instantiate(DropItem);
                     go.GetComponent<CoinTrigger>().Init(iDropGold,transform.position);                                
                 }
                 GameManager.current.AddScore(m_iMaxHp);
