@@ -32,7 +32,6 @@ public class FadeEffect : MonoBehaviour {
 		TopText.text=MyText.text;
 		}
 	
-		MyText.text=MyText.text;
 
 		
 		

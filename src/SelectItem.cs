@@ -212,7 +212,7 @@ public class SelectItem : MonoBehaviour {
                 MPText.text = ItemInfo.EQSPD.ToString();
             }
             else {
-                NameText.text = ((ItemManager.WeaponSN)Sn).ToString(); ;
+                NameText.text = ((ItemManager.WeaponSN)Sn).ToString();
                 ButtonText.text = PriceCheck(Sn, 1).ToString() + "G";
                 ItemStateInfo ItemInfo = EQSetting(Sn, 1);
                 HPText.text = ItemInfo.EQHP.ToString();
